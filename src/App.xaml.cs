@@ -1,0 +1,6 @@
+namespace SolteRio {
+    /// <summary>
+    ///     App.xaml 的交互逻辑
+    /// </summary>
+    public partial class App {}
+}
