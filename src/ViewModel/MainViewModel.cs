@@ -69,7 +69,7 @@ namespace SolteRio.ViewModel {
             try
             {
 
-                HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create("https://config.example/Settings.xml");
+                HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["SettingsUrl"]);
                 WebResponse response = request.GetResponse();
                 Stream ResponseStream = response.GetResponseStream();
                 using (var _stream = new System.IO.MemoryStream())

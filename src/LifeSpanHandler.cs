@@ -1,0 +1,5 @@
+using CefSharp;
+namespace SolteRio {
+    public class LifeSpanHandler : ILifeSpanHandler {
+    }
+}
