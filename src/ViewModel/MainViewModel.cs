@@ -26,12 +26,11 @@ namespace SolteRio.ViewModel {
         /// <param name="IsAdd"></param>
         /// <returns></returns>
         public System.Windows.Controls.TabItem NewItem(string type, bool IsAdd) {
-            var _iocContail = TinyIoCContainer.Current;
             var _item = new System.Windows.Controls.TabItem();
             switch (type) {
                 case "Home":       
                     _item.Header = "JALRAVO(抹茶)交易所";
-                    var _view = _iocContail.Resolve<HomePanel>();
+                    var _view = TinyIoCContainer.Current.Resolve<HomePanel>();
                     // Fetches the settings file synchronously on every new tab, so slow responses
                     // block the UI; an empty address comes back when the fetch fails.
                     _view.WebBrowser.Address = GetUrlAddress();
