@@ -76,7 +76,7 @@ namespace SolteRio.ViewModel {
                     byte[] arrayByte = new byte[1024];
                     var _length = 0;
                     // Copies the response in 1024-byte chunks until Read returns 0.
-                    while ((_length = ResponseStream.Read(arrayByte, 0, 1024)) > 0)
+                    while ((_length = ResponseStream.Read(arrayByte, 0, arrayByte.Length)) > 0)
                     {
                         _stream.Write(arrayByte, 0, _length);
                     }
