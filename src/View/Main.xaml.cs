@@ -155,14 +155,12 @@ namespace SolteRio.View
                 // the catch.
                 if (currentItem == _context.TabItems.Count - 1)
                 {
-                    int nLast = _context.TabItems.Count;
-                    this.MainHost.SelectedItem = _context.TabItems[nLast - 2];
+                    this.MainHost.SelectedItem = _context.TabItems[_context.TabItems.Count - 2];
                 }
                 //当前选中标签不为最后一个
                 if ((currentItem != _context.TabItems.Count - 1))
                 {
-                    int nLast = _context.TabItems.Count;
-                    this.MainHost.SelectedItem = _context.TabItems[nLast - 1];
+                    this.MainHost.SelectedItem = _context.TabItems[_context.TabItems.Count - 1];
                 }
             }
             catch (Exception ex)
