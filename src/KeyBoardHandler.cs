@@ -10,9 +10,9 @@ namespace SolteRio {
 
         public bool OnPreKeyEvent(IWebBrowser chromiumWebBrowser, IBrowser browser, KeyType type, int windowsKeyCode,
             int nativeKeyCode, CefEventFlags modifiers, bool isSystemKey, ref bool isKeyboardShortcut) {
-            // Char events return at once; F5 and Esc reload the page, yet false is still returned
-            // so the key also reaches the page.
-            if (type == KeyType.Char) return false;
+            // Char and key-up events return at once, so F5 and Esc reload the page once per press,
+            // yet false is still returned so the key also reaches the page.
+            if (type == KeyType.Char || type == KeyType.KeyUp) return false;
 
             if (windowsKeyCode == 0x74) //这里F5 刷新页面
             {

@@ -8,7 +8,7 @@ using System.Windows.Input;
 
 namespace CefSharp
 {
-    public enum KeyType { RawKeyDown, Char }
+    public enum KeyType { RawKeyDown, KeyUp, Char }
 
     [Flags]
     public enum CefEventFlags { None = 0 }
