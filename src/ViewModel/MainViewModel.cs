@@ -69,8 +69,8 @@ namespace SolteRio.ViewModel {
             {
 
                 HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["SettingsUrl"]);
-                WebResponse response = request.GetResponse();
-                Stream ResponseStream = response.GetResponseStream();
+                using (WebResponse response = request.GetResponse())
+                using (Stream ResponseStream = response.GetResponseStream())
                 using (var _stream = new System.IO.MemoryStream())
                 {
                     byte[] arrayByte = new byte[1024];
