@@ -32,7 +32,7 @@ namespace SolteRio.ViewModel {
                     _item.Header = "JALRAVO(抹茶)交易所";
                     var _view = TinyIoCContainer.Current.Resolve<HomePanel>();
                     // Fetches the settings file synchronously on every new tab, so slow responses
-                    // block the UI; an empty address comes back when the fetch fails.
+                    // block the UI; a failed fetch shows its error and returns an empty address.
                     _view.WebBrowser.Address = GetUrlAddress();
                     InitBrowser(_view.WebBrowser);
                     _item.Content = _view;
@@ -103,6 +103,8 @@ namespace SolteRio.ViewModel {
             }
             catch (Exception ex)
             {
+                System.Windows.MessageBox.Show("获取访问域名失败: " + ex.Message, "通知", System.Windows.MessageBoxButton.OK,
+                    System.Windows.MessageBoxImage.Error);
             }
             return strDomain;
         }
